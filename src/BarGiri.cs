@@ -1,0 +1,82 @@
+using UnityEngine;
+using System.Collections;
+
+public class BarGiri : MonoBehaviour {
+
+	public GameObject Loading;
+	public Manager man;
+	public BarType type;
+	ItemInitialize rcc;
+	// Use this for initialization
+	IEnumerator Start () 
+	{
+		// rcc stays unset for these three seconds. GetBar reads it seven seconds after a trigger,
+		// so it is assigned by then.
+		yield return new WaitForSeconds(3);
+		rcc = GameObject.FindGameObjectWithTag("Player").GetComponent<ItemInitialize>();
+		
+	}
+	public int ID_Naft;
+	public int ID_Alaf;
+	public int ID_Sheep;
+	public bool Taken;
+
+	void OnTriggerEnter(Collider col)
+	{
+		// Taken is set on first entry and never cleared here, so each zone starts loading at most
+		// once.
+		if (col.tag == "Player" && Taken == false) 
+		{
+			StartCoroutine (GetBar());
+			Taken = true;
+			Loading.SetActive (true);
+			if(type==BarType.Sheep){
+				// Sheep sound plays on entry, before the seven-second loading delay.
+				GetComponent<AudioSource>().Play();
+			}
+		}
+	}
+
+	IEnumerator GetBar()
+	{
+		// Cargo is granted only if the inventory still allows it after the delay.
+		yield return new WaitForSeconds (7);
+		if(type == BarType.Alaf && man.Invent.Can_Taken_Bar_Alaf == true)
+		{
+
+			Debug.Log ("BarGiri Is : Taked-Alaf");
+			GameObject alaff = (GameObject)Instantiate (rcc.Itemmm[ID_Alaf], rcc.Itemmm[ID_Alaf].transform.position, rcc.Itemmm[ID_Alaf].transform.rotation);
+			// The copy is activated explicitly because it clones the template's active state.
+			alaff.SetActive (true);
+			alaff.transform.parent = null;
+			man.Invent.Is_Taken_Bar_Alaf = true;
+			man.Invent.Can_Taken_Bar_Alaf = false;
+			Loading.SetActive(false);
+		}
+		if(type == BarType.Naft && man.Invent.Can_Taken_Bar_Naft == true)
+		{
+			Debug.Log ("BarGiri Is : Taked-Naft");
+			GameObject NNN = (GameObject)Instantiate (rcc.Itemmm[ID_Naft], rcc.Itemmm[ID_Naft].transform.position, rcc.Itemmm[ID_Naft].transform.rotation);
+			NNN.SetActive (true);
+			NNN.transform.parent = null;
+			man.Invent.Is_Taken_Bar_Naft = true;
+			man.Invent.Can_Taken_Bar_Naft = false;
+			Loading.SetActive(false);
+		}
+		
+		if (type == BarType.Sheep)
+		{
+			Debug.Log ("BarGiri Is : Taked-Sheep");
+			if(man.Invent.Can_Taken_Bar_Sheep == true)
+			{
+				GameObject sheep = (GameObject)Instantiate (rcc.Itemmm[ID_Sheep], rcc.Itemmm[ID_Sheep].transform.position, rcc.Itemmm[ID_Sheep].transform.rotation);
+				sheep.SetActive (true);
+				sheep.transform.parent = null;
+				man.Invent.Is_Taken_Bar_Sheep = true;
+				man.Invent.Can_Taken_Bar_Sheep = false;
+				Loading.SetActive(false);
+			}
+			
+		}
+	}
+}
