@@ -1,0 +1,1 @@
+public enum BarType { Alaf, Naft, Sheep }
