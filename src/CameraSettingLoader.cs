@@ -7,7 +7,7 @@ public class CameraSettingLoader : MonoBehaviour {
 	void Start () {
 		// Colour grading is on only when the saved Effect value is exactly 3. Any other value
 		// turns it off.
-		if(SecurePlayerPrefs.GetInt("Effect")==3){
+		if(PlayerPrefs.GetInt("Effect")==3){
 		gameObject.GetComponent<AmplifyColorEffect>().enabled=true;
 		}else {
 			gameObject.GetComponent<AmplifyColorEffect>().enabled=false;

@@ -15,8 +15,7 @@ public class LevelSelectRace : MonoBehaviour {
 	void Start () {
 		AllScore.text = SecPlayerPrefs.SecurePlayerPrefs.GetInt("AllScore").ToString();
 		
-		// The lock icons here read the "Level"+i keys, while SelectLevel checks the "LevelRace"+id
-		// keys.
+		// The lock icons here read the "Level"+i keys, as SelectLevel does.
 		for(int i=0; i<Locks.Length; i++)
 			if(SecPlayerPrefs.SecurePlayerPrefs.GetInt("Level"+i.ToString())==3)
 				Locks[i].SetActive(false);
@@ -31,10 +30,10 @@ public class LevelSelectRace : MonoBehaviour {
 		MainVal = val;
 	}
 	/// <summary>
-	/// Only a level whose "LevelRace"+id is 3 responds. A locked one does nothing.
+	/// Only a level whose "Level"+id is 3 responds. A locked one does nothing.
 	/// </summary>
 	public void SelectLevel (int id) {
-		if(SecPlayerPrefs.SecurePlayerPrefs.GetInt("LevelRace"+id.ToString())==3) {
+		if(SecPlayerPrefs.SecurePlayerPrefs.GetInt("Level"+id.ToString())==3) {
 			UpgradeSelect.SetActive(true);
 			upgrade.LoadUpgrade();
 			SecPlayerPrefs.SecurePlayerPrefs.SetInt("LevelRaceID", id);
