@@ -102,7 +102,8 @@ namespace UnityEngine
 			try {
 				action();
 			} catch (Exception e) {
-				Debug.Log((e is TargetInvocationException t ? t.InnerException : e).ToString());
+				var error = e is TargetInvocationException t ? t.InnerException : e;
+				Debug.Log(error.GetType().Name + ": " + error.Message);
 			}
 		}
 

@@ -36,6 +36,11 @@ namespace UnityEngine
 			return copy;
 		}
 
+		/// <summary>The components of type T on active objects.</summary>
+		public static T[] FindObjectsOfType<T>() where T : Object {
+			return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
+		}
+
 		public static void Destroy(Object obj) {
 			if (!obj)
 				return;
@@ -88,6 +93,10 @@ namespace UnityEngine
 
 		public T GetComponent<T>() {
 			return components.OfType<T>().FirstOrDefault();
+		}
+
+		public T[] GetComponents<T>() {
+			return components.OfType<T>().ToArray();
 		}
 
 		public T GetComponentInParent<T>() {
