@@ -97,16 +97,7 @@ public static class Scenes
 	}
 
 	static void Level() {
-		var car = Obj("Car", null, true, "Player");
-		car.AddComponent<Collider>();
-		car.AddComponent<RCCCarControllerV2>();
-		car.AddComponent<UpgradeLoader>();
-		car.AddComponent<SWLoader>().SWTextures = new[] { new Texture2D { name = "Wheel0" }, new Texture2D { name = "Wheel1" }, new Texture2D { name = "Wheel2" } };
-		car.AddComponent<ItemInitialize>().Itemmm = new[] { Cargo("Bales", car), Cargo("Cans", car), Cargo("Sheep", car) };
-		var plate = Obj("Plate", car);
-		plate.AddComponent<MeshRenderer>().material = new Material();
-		plate.AddComponent<LoadPlak>().tex = plate;
-
+		// Manager is laid out first so that its Start runs before UpgradeLoader's, which sets its fuel time.
 		var man = Obj("Manager", null, true, "Manager").AddComponent<Manager>();
 		man.Invent = man.gameObject.AddComponent<Inventory>();
 		man.AllScore = Add<Text>("Score");
@@ -126,6 +117,16 @@ public static class Scenes
 		man.Farmer = Obj("Farmer", null, false);
 		man.Nafti = Obj("Nafti", null, false);
 		man.Gasaab = Obj("Gasaab", null, false);
+
+		var car = Obj("Car", null, true, "Player");
+		car.AddComponent<Collider>();
+		car.AddComponent<RCCCarControllerV2>();
+		car.AddComponent<UpgradeLoader>();
+		car.AddComponent<SWLoader>().SWTextures = new[] { new Texture2D { name = "Wheel0" }, new Texture2D { name = "Wheel1" }, new Texture2D { name = "Wheel2" } };
+		car.AddComponent<ItemInitialize>().Itemmm = new[] { Cargo("Bales", car), Cargo("Cans", car), Cargo("Sheep", car) };
+		var plate = Obj("Plate", car);
+		plate.AddComponent<MeshRenderer>().material = new Material();
+		plate.AddComponent<LoadPlak>().tex = plate;
 
 		var loading = Obj("Loading", null, false);
 		var success = Obj("SuccessMenu", null, false);
