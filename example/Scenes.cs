@@ -131,31 +131,9 @@ public static class Scenes
 		var loading = Obj("Loading", null, false);
 		var success = Obj("SuccessMenu", null, false);
 		var failed = Obj("FailMenu", null, false);
-		var hayZone = Zone("HayZone", BarType.Alaf, man, loading);
-		var fuelZone = Zone("FuelZone", BarType.Naft, man, loading);
-		var sheepZone = Zone("SheepZone", BarType.Sheep, man, loading);
-
-		var hay = Obj("HayDelivery").AddComponent<MainItemTrigger_Alaf>();
-		hay.MenuS = success;
-		hay.MenuF = failed;
-		hay.Loading = loading;
-		hay.man = man;
-		hay.As = hay.gameObject.AddComponent<AudioSource>();
-		hay.barG = hayZone;
-		var fuel = Obj("FuelDelivery").AddComponent<MainItemTrigger_Naft>();
-		fuel.MenuS = success;
-		fuel.MenuF = failed;
-		fuel.Loading = loading;
-		fuel.man = man;
-		fuel.As = fuel.gameObject.AddComponent<AudioSource>();
-		fuel.barG = fuelZone;
-		var sheep = Obj("SheepDelivery").AddComponent<MainItemTrigger_Sheep>();
-		sheep.MenuS = success;
-		sheep.MenuF = failed;
-		sheep.Loading = loading;
-		sheep.man = man;
-		sheep.As = sheep.gameObject.AddComponent<AudioSource>();
-		sheep.barG = sheepZone;
+		Delivery<MainItemTrigger_Alaf>("HayDelivery", Zone("HayZone", BarType.Alaf, man, loading), success, failed);
+		Delivery<MainItemTrigger_Naft>("FuelDelivery", Zone("FuelZone", BarType.Naft, man, loading), success, failed);
+		Delivery<MainItemTrigger_Sheep>("SheepDelivery", Zone("SheepZone", BarType.Sheep, man, loading), success, failed);
 
 		var station = Obj("FuelStation").AddComponent<NaftChangeer>();
 		station.MenuS = success;
@@ -205,6 +183,18 @@ public static class Scenes
 			item.AddComponent<Item>().ItemScore = 100;
 		}
 		return cargo;
+	}
+
+	/// <summary>A delivery point for the zone's cargo: the three delivery scripts share their fields.</summary>
+	static void Delivery<T>(string name, BarGiri zone, GameObject success, GameObject failed) where T : MonoBehaviour, new() {
+		var point = Obj(name).AddComponent<T>();
+		dynamic fields = point;
+		fields.MenuS = success;
+		fields.MenuF = failed;
+		fields.Loading = zone.Loading;
+		fields.man = zone.man;
+		fields.As = point.gameObject.AddComponent<AudioSource>();
+		fields.barG = zone;
 	}
 
 	static BarGiri Zone(string name, BarType type, Manager man, GameObject loading) {
