@@ -143,7 +143,7 @@ public static class Scenes
 		station.State = true;
 
 		var cam = Add<Camera>("LevelCamera").gameObject;
-		cam.AddComponent<AmplifyColorEffect>();
+		cam.AddComponent<AmplifyColorEffect>().enabled = false;
 		cam.AddComponent<CameraSettingLoader>();
 		var night = Obj("Sky").AddComponent<Nightloadeee>();
 		night.Sun = Add<Light>("Sun");

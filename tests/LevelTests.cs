@@ -181,6 +181,8 @@ public class LevelTests
 		var jobs = new[] { ("SheepZone", "Sheep", "SheepDelivery", 1400), ("FuelZone", "Cans", "FuelDelivery", 2100), ("HayZone", "Bales", "HayDelivery", 1000) };
 		foreach (var (zone, cargo, delivery, bonus) in jobs) {
 			PickUp(zone);
+			Assert.NotNull(GameObject.Find(cargo + "(Clone)"));
+			Assert.False(Obj("Loading").activeSelf);
 			int score = Man.totalScore;
 			foreach (var item in new[] { "0", "0", "1" })
 				Call(delivery, "OnTriggerEnter", Get<Collider>(cargo + item));

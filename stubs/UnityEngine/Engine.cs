@@ -15,6 +15,7 @@ namespace UnityEngine
 		public static Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 		internal const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 		internal static double now;
+		static long frames;
 		internal static string pending;
 		internal static HashSet<string> down = new HashSet<string>();
 		static List<Routine> routines = new List<Routine>();
@@ -23,6 +24,7 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public IEnumerator it;
 			public double at;
+			public long frame;
 		}
 
 		/// <summary>A key (KeyCode name) or button down for the next frame.</summary>
@@ -62,6 +64,7 @@ namespace UnityEngine
 		static void Tick() {
 			if (pending != null)
 				Load(pending);
+			frames++;
 			now += Frame * Time.timeScale;
 			foreach (var b in Behaviours())
 				if (b && !b.awoken && b.gameObject.activeInHierarchy) {
@@ -80,7 +83,7 @@ namespace UnityEngine
 			foreach (var r in routines.ToList())
 				if (!r.owner || !r.owner.gameObject.activeInHierarchy)
 					routines.Remove(r);
-				else if (now >= r.at && routines.Contains(r))
+				else if (frames > r.frame && now >= r.at && routines.Contains(r))
 					Step(r);
 			down.Clear();
 		}
@@ -118,8 +121,10 @@ namespace UnityEngine
 			Call(() => more = r.it.MoveNext());
 			if (!more)
 				routines.Remove(r);
-			else
+			else {
 				r.at = r.it.Current is WaitForSeconds w ? now + w.seconds : now;
+				r.frame = frames;
+			}
 		}
 	}
 }
