@@ -126,7 +126,11 @@ public static class Scenes
 		car.AddComponent<ItemInitialize>().Itemmm = new[] { Cargo("Bales", car), Cargo("Cans", car), Cargo("Sheep", car) };
 		var plate = Obj("Plate", car);
 		plate.AddComponent<MeshRenderer>().material = new Material();
-		plate.AddComponent<LoadPlak>().tex = plate;
+		var rear = Obj("RearPlate", car);
+		rear.AddComponent<MeshRenderer>().material = new Material();
+		var plak = plate.AddComponent<LoadPlak>();
+		plak.tex = plate;
+		plak.texNew = rear;
 
 		var loading = Obj("Loading", null, false);
 		var success = Obj("SuccessMenu", null, false);

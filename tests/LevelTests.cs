@@ -56,6 +56,7 @@ public class LevelTests
 			Load("Day");
 			Wait(0.1f);
 			Assert.Equal("test-plate.png", Get<Renderer>("Plate").material.mainTexture.name);
+			Assert.Equal("test-plate.png", Get<Renderer>("RearPlate").material.mainTexture.name);
 		} finally {
 			if (had)
 				File.Delete(folder + "test-plate.png");
@@ -196,6 +197,7 @@ public class LevelTests
 			Assert.Null(GameObject.Find(cargo + "(Clone)"));
 			Wait(7);
 			Assert.False(Obj("SuccessMenu").activeSelf);
+			Assert.False(Get<AudioSource>("FinishSound").isPlaying);
 			Assert.False(Man.Have_Activity);
 			Assert.False(Get<BarGiri>(zone).Taken);
 		}
@@ -215,12 +217,13 @@ public class LevelTests
 	[Fact]
 	public void FuelStationRefillsOnAnItemAndJudgesTheArrival() {
 		Load("Day");
-		Wait(0.1f);
+		Wait(1.1f);
 		Man.totalFuel = 40;
-		Man.Have_Activity = true;
+		Man.Have_Activity = Man.Invent.Naft = true;
 		int score = Man.totalScore;
 		Call("FuelStation", "OnTriggerEnter", Get<Collider>("Cans0"));
-		Assert.Equal((100f, score + 100, false), (Man.totalFuel, Man.totalScore, Man.Have_Activity));
+		Assert.Equal((100f, 100f, score + 100), (Man.totalFuel, Get<Slider>("FuelSlider").value, Man.totalScore));
+		Assert.False(Man.Have_Activity || Man.Invent.Naft);
 		Call("FuelStation", "OnTriggerEnter", Get<Collider>("Car"));
 		Wait(3);
 		Assert.True(Obj("FailMenu").activeSelf);
