@@ -156,10 +156,12 @@ public static class Scenes
 		night.RoadDay = new Material { name = "RoadDay" };
 		night.RoadNight = new Material { name = "RoadNight" };
 		night.AmbiantColor = 0.3f;
-		night.Cload = Obj("Clouds");
+		night.Cload = Obj("Clouds", null, false);
 		night.Road = Obj("Road");
 		night.Road.AddComponent<MeshRenderer>();
-		Obj("DebugMesh").AddComponent<ShowDebug>().mr = Add<MeshRenderer>("DebugRenderer");
+		var debug = Obj("DebugMesh").AddComponent<ShowDebug>();
+		debug.mr = Add<MeshRenderer>("DebugRenderer");
+		debug.mr.enabled = false;
 
 		var phil = Obj("Phil").AddComponent<PhilCollision>();
 		phil.gameObject.AddComponent<Collider>();

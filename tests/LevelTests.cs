@@ -251,6 +251,7 @@ public class LevelTests
 		Assert.True(Until(() => source.clip?.name == "Trumpet", 5.1f));
 		Assert.True(source.isPlaying);
 		Assert.True(Until(() => source.clip.name == "Stomp", 5.1f));
+		Assert.True(source.isPlaying);
 		Assert.True(Until(() => source.clip.name == "Trumpet", 5.1f));
 	}
 

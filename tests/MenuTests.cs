@@ -277,6 +277,7 @@ public class MenuTests
 		Assert.True(Obj("SteerSelect").activeSelf);
 		Assert.False(Obj("SWSelect").activeSelf);
 		Call("SWSelect", "ReStart");
+		Assert.False(Obj("SWIcon0").activeSelf);
 		Assert.True(Obj("SWIcon1").activeSelf);
 	}
 

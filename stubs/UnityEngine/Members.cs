@@ -57,10 +57,19 @@ namespace UnityEngine
 	}
 	public class MeshRenderer : Renderer { }
 
+	/// <summary>Plays until stopped or given another clip.</summary>
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
+		AudioClip sound;
 		public bool isPlaying { get; private set; }
+
+		public AudioClip clip {
+			get { return sound; }
+			set {
+				sound = value;
+				isPlaying = false;
+			}
+		}
 
 		public void Play() {
 			isPlaying = true;
