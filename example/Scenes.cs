@@ -15,7 +15,7 @@ public static class Scenes
 		Engine.Scenes["Day"] = Engine.Scenes["Night"] = Engine.Scenes["Offroad"] = Level;
 	}
 
-	public static GameObject Obj(string name, GameObject parent = null, bool active = true, string tag = "Untagged") {
+	static GameObject Obj(string name, GameObject parent = null, bool active = true, string tag = "Untagged") {
 		var g = new GameObject(name) { tag = tag };
 		if (parent)
 			g.transform.parent = parent.transform;
