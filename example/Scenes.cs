@@ -147,7 +147,7 @@ public static class Scenes
 		station.State = true;
 
 		var cam = Add<Camera>("LevelCamera").gameObject;
-		cam.AddComponent<AmplifyColorEffect>().enabled = false;
+		cam.AddComponent<AmplifyColorEffect>();
 		cam.AddComponent<CameraSettingLoader>();
 		var night = Obj("Sky").AddComponent<Nightloadeee>();
 		night.Sun = Add<Light>("Sun");

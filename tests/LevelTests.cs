@@ -73,6 +73,7 @@ public class LevelTests
 			Get<Toggle>("Effect").isOn = on;
 			Call("Settings", "SetEffect");
 			Engine.Load("Day");
+			Get<AmplifyColorEffect>("LevelCamera").enabled = !on;
 			Wait(0.1f);
 			Assert.Equal(on, Get<AmplifyColorEffect>("LevelCamera").enabled);
 		}
