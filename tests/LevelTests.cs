@@ -189,6 +189,7 @@ public class LevelTests
 			foreach (var item in new[] { "0", "0", "1" })
 				Call(delivery, "OnTriggerEnter", Get<Collider>(cargo + item));
 			Assert.Equal(score + 200, Man.totalScore);
+			Assert.False(Man.Invent.Sheep || Man.Invent.Naft || Man.Invent.Alaf);
 			Call(delivery, "OnTriggerEnter", Get<Collider>("Car"));
 			Assert.True(Obj("Loading").activeSelf);
 			Wait(7);
