@@ -159,9 +159,7 @@ public static class Scenes
 		night.Cload = Obj("Clouds", null, false);
 		night.Road = Obj("Road");
 		night.Road.AddComponent<MeshRenderer>();
-		var debug = Obj("DebugMesh").AddComponent<ShowDebug>();
-		debug.mr = Add<MeshRenderer>("DebugRenderer");
-		debug.mr.enabled = false;
+		Obj("DebugMesh").AddComponent<ShowDebug>().mr = Add<MeshRenderer>("DebugRenderer");
 
 		var phil = Obj("Phil").AddComponent<PhilCollision>();
 		phil.gameObject.AddComponent<Collider>();

@@ -90,6 +90,8 @@ public class LevelTests
 		Assert.Equal((0.3f, "SkyNight", true), (RenderSettings.ambientIntensity, RenderSettings.skybox.name, RenderSettings.fog));
 		Assert.Equal("RoadNight", Get<Renderer>("Road").material.name);
 		Load("Day");
+		Get<Light>("Sun").enabled = false;
+		Obj("Clouds").SetActive(true);
 		Wait(0.1f);
 		Assert.True(Get<Light>("Sun").enabled);
 		Assert.False(Obj("Clouds").activeSelf);
@@ -99,13 +101,13 @@ public class LevelTests
 
 	[Fact]
 	public void DebugMeshShowsOnlyWhenAskedFor() {
-		Load("Day");
-		Wait(0.1f);
-		Assert.False(Get<MeshRenderer>("DebugRenderer").enabled);
-		Load("Day");
-		PlayerPrefs.SetInt("ShowDebug", 3);
-		Wait(0.1f);
-		Assert.True(Get<MeshRenderer>("DebugRenderer").enabled);
+		foreach (var shown in new[] { true, false }) {
+			Load("Day");
+			PlayerPrefs.SetInt("ShowDebug", shown ? 3 : 0);
+			Get<MeshRenderer>("DebugRenderer").enabled = !shown;
+			Wait(0.1f);
+			Assert.Equal(shown, Get<MeshRenderer>("DebugRenderer").enabled);
+		}
 	}
 
 	[Fact]
