@@ -23,8 +23,7 @@ public class BarGiri : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col)
 	{
-		// Taken is set on first entry and never cleared here, so each zone starts loading at most
-		// once.
+		// Taken is set on entry. GetBar clears it when no cargo is placed, the delivery after the job.
 		if (col.tag == "Player" && Taken == false) 
 		{
 			StartCoroutine (GetBar());
@@ -39,8 +38,9 @@ public class BarGiri : MonoBehaviour {
 
 	IEnumerator GetBar()
 	{
-		// Cargo is granted only if the inventory still allows it after the delay.
+		// Cargo is granted only if the inventory still allows it after the delay; else the zone is freed.
 		yield return new WaitForSeconds (7);
+		Taken = false;
 		if(type == BarType.Alaf && man.Invent.Can_Taken_Bar_Alaf == true)
 		{
 
@@ -50,6 +50,7 @@ public class BarGiri : MonoBehaviour {
 			alaff.SetActive (true);
 			alaff.transform.parent = null;
 			man.Invent.Is_Taken_Bar_Alaf = true;
+			Taken = true;
 			man.Invent.Can_Taken_Bar_Alaf = false;
 			Loading.SetActive(false);
 		}
@@ -60,6 +61,7 @@ public class BarGiri : MonoBehaviour {
 			NNN.SetActive (true);
 			NNN.transform.parent = null;
 			man.Invent.Is_Taken_Bar_Naft = true;
+			Taken = true;
 			man.Invent.Can_Taken_Bar_Naft = false;
 			Loading.SetActive(false);
 		}
@@ -73,10 +75,13 @@ public class BarGiri : MonoBehaviour {
 				sheep.SetActive (true);
 				sheep.transform.parent = null;
 				man.Invent.Is_Taken_Bar_Sheep = true;
+				Taken = true;
 				man.Invent.Can_Taken_Bar_Sheep = false;
 				Loading.SetActive(false);
 			}
 			
 		}
+		if(!Taken)
+			Loading.SetActive(false);
 	}
 }

@@ -5,11 +5,12 @@ public class MainItemTrigger_Alaf : MonoBehaviour {
 	public GameObject MenuS,MenuF,Loading;
     public Manager man;
 	int Sheep__Value;
+	bool Checking;
 	public AudioSource As;
 	public BarGiri barG;
 	/// <summary>
 	/// Runs only while the hay job is taken. An Item counts once because haved is set before
-	/// DoAgain. The Player entering starts the result check 7 seconds later.
+	/// DoAgain. The Player entering starts the result check 7 seconds later, one at a time.
 	/// </summary>
 	void  OnTriggerEnter ( Collider col  )  {
 		if(man.Invent.Is_Taken_Bar_Alaf) {
@@ -21,7 +22,8 @@ public class MainItemTrigger_Alaf : MonoBehaviour {
 			col.GetComponent<Item>().haved = true;
 			col.GetComponent<Item>().DoAgain();
 		}
-		if(col.tag == "Player")  {
+		if(col.tag == "Player" && !Checking)  {
+			Checking = true;
 			if(!As.isPlaying)
 			As.Play();
 			StartCoroutine(Chesk());
@@ -44,6 +46,8 @@ public class MainItemTrigger_Alaf : MonoBehaviour {
 		}
 		else
 			MenuF.SetActive(true);
+		Sheep__Value = 0;
+		Checking = false;
 			
 		Loading.SetActive(false);
 		man.Invent.Is_Taken_Bar_Alaf = false;

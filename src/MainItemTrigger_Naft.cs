@@ -5,11 +5,12 @@ public class MainItemTrigger_Naft : MonoBehaviour {
 	public GameObject MenuS,MenuF,Loading;
     public Manager man;
 	int Sheep__Value;
+	bool Checking;
 	public AudioSource As;
 	public BarGiri barG;
 	/// <summary>
 	/// Active only while the fuel job is taken. Each Item scores its ItemScore once, and Player
-	/// contact runs Chesk after 7 seconds.
+	/// contact runs Chesk after 7 seconds, one at a time.
 	/// </summary>
 	void  OnTriggerEnter ( Collider col  )  {
 		if(man.Invent.Is_Taken_Bar_Naft) {
@@ -21,7 +22,8 @@ public class MainItemTrigger_Naft : MonoBehaviour {
 			col.GetComponent<Item>().haved = true;
 			col.GetComponent<Item>().DoAgain();
 		}
-		if(col.tag == "Player")  {
+		if(col.tag == "Player" && !Checking)  {
+			Checking = true;
 			if(!As.isPlaying)
 			As.Play();
 			StartCoroutine(Chesk());
@@ -44,6 +46,8 @@ public class MainItemTrigger_Naft : MonoBehaviour {
 		}
 		else
 			MenuF.SetActive(true);
+		Sheep__Value = 0;
+		Checking = false;
 			
 		Loading.SetActive(false);
 		man.Invent.Is_Taken_Bar_Naft = false;

@@ -5,11 +5,12 @@ public class MainItemTrigger_Sheep : MonoBehaviour {
 	public GameObject MenuS,MenuF,Loading;
     public Manager man;
 	int Sheep__Value;
+	bool Checking;
 	public AudioSource As;
 	public BarGiri barG;
 	/// <summary>
 	/// Works only while the sheep job is taken. Each Item adds its score once, and Player entry
-	/// shows Loading and runs Check.
+	/// shows Loading and runs Check, one at a time.
 	/// </summary>
 	void  OnTriggerEnter ( Collider col  )  {
 		if(man.Invent.Is_Taken_Bar_Sheep) {
@@ -21,7 +22,8 @@ public class MainItemTrigger_Sheep : MonoBehaviour {
 			col.GetComponent<Item>().haved = true;
 			col.GetComponent<Item>().DoAgain();
 		}
-		if(col.tag == "Player")  {
+		if(col.tag == "Player" && !Checking)  {
+			Checking = true;
 			if(!As.isPlaying)
 			As.Play();
 			StartCoroutine(Check());
@@ -45,6 +47,8 @@ public class MainItemTrigger_Sheep : MonoBehaviour {
 		}
 		else
 			MenuF.SetActive(true);
+		Sheep__Value = 0;
+		Checking = false;
 		Loading.SetActive(false);
 		man.Invent.Is_Taken_Bar_Sheep = false;
 		Destroy(GameObject.FindGameObjectWithTag("Items"));

@@ -71,7 +71,7 @@ public class Settings : MonoBehaviour {
 		// Only codes 0 to 2 have labels. Any other code leaves ResuState's text unchanged.
 		if (SecPlayerPrefs.SecurePlayerPrefs.GetInt("Resolution") == 0) 
 		{
-			ResuState.text = "450";
+			ResuState.text = "400";
 		} 
 		if (SecPlayerPrefs.SecurePlayerPrefs.GetInt("Resolution") == 1) 
 		{

@@ -167,6 +167,7 @@ public class LevelTests
 		Load("Day");
 		PickUp("HayZone");
 		Assert.Null(GameObject.Find("Bales(Clone)"));
+		Assert.False(Get<BarGiri>("HayZone").Taken || Obj("Loading").activeSelf);
 		Call("SheepZone", "OnTriggerEnter", Get<Collider>("Car"));
 		Assert.True(Obj("Loading").activeSelf);
 		Assert.True(Get<AudioSource>("SheepZone").isPlaying);
@@ -193,10 +194,12 @@ public class LevelTests
 			Assert.Equal(score + 200, Man.totalScore);
 			Assert.False(Man.Invent.Sheep || Man.Invent.Naft || Man.Invent.Alaf);
 			Call(delivery, "OnTriggerEnter", Get<Collider>("Car"));
+			Call(delivery, "OnTriggerEnter", Get<Collider>("Car"));
 			Assert.True(Obj("Loading").activeSelf);
 			Wait(7);
 			Assert.Equal(score + 200 + bonus, Man.totalScore);
 			Assert.True(Obj("SuccessMenu").activeSelf);
+			Assert.False(Obj("FailMenu").activeSelf);
 			Assert.True(Get<AudioSource>("FinishSound").isPlaying);
 			Assert.Null(GameObject.Find(cargo + "(Clone)"));
 			Wait(7);
@@ -204,6 +207,16 @@ public class LevelTests
 			Assert.False(Get<AudioSource>("FinishSound").isPlaying);
 			Assert.False(Man.Have_Activity);
 			Assert.False(Get<BarGiri>(zone).Taken);
+		}
+		// The next round delivers nothing: the earlier count pays no bonus.
+		foreach (var (zone, _, delivery, _) in jobs) {
+			PickUp(zone);
+			int score = Man.totalScore;
+			Call(delivery, "OnTriggerEnter", Get<Collider>("Car"));
+			Wait(7);
+			Assert.Equal(score, Man.totalScore);
+			Assert.True(Obj("FailMenu").activeSelf);
+			Wait(7);
 		}
 	}
 
