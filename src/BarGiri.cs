@@ -81,7 +81,6 @@ public class BarGiri : MonoBehaviour {
 			}
 			
 		}
-		if(!Taken)
-			Loading.SetActive(false);
+		Loading.SetActive(false);
 	}
 }
