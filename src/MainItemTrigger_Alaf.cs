@@ -4,7 +4,7 @@ using System.Collections;
 public class MainItemTrigger_Alaf : MonoBehaviour {
 	public GameObject MenuS,MenuF,Loading;
     public Manager man;
-	int Sheep__Value;
+	int DeliveredItems;
 	bool Checking;
 	public AudioSource As;
 	public BarGiri barG;
@@ -17,7 +17,7 @@ public class MainItemTrigger_Alaf : MonoBehaviour {
 		if( col.tag == "Item"  &&  !col.GetComponent<Item>().haved )  {
 			man.AddScore(col.GetComponent<Item>().ItemScore);
 
-			Sheep__Value++;
+			DeliveredItems++;
 			man.Invent.Alaf = false;
 			col.GetComponent<Item>().haved = true;
 			col.GetComponent<Item>().DoAgain();
@@ -26,7 +26,7 @@ public class MainItemTrigger_Alaf : MonoBehaviour {
 			Checking = true;
 			if(!As.isPlaying)
 			As.Play();
-			StartCoroutine(Chesk());
+			StartCoroutine(Check());
 			Loading.SetActive(true);
 		}
 	}
@@ -35,10 +35,10 @@ public class MainItemTrigger_Alaf : MonoBehaviour {
 	/// Success needs more than one delivered Item and pays a 1000 bonus. Seven seconds later the
 	/// menus close and Have_Activity is cleared, so Manager can offer the next job.
 	/// </summary>
-	IEnumerator Chesk (  )  {
+	IEnumerator Check (  )  {
 		yield return new WaitForSeconds(7);
 		Debug.Log("AlafTrigger Is : Taked");
-		if(Sheep__Value>1) {
+		if(DeliveredItems>1) {
 			MenuS.SetActive(true);
 			man.AddScore(1000);
 			man.AllScore.text = man.totalScore.ToString();
@@ -46,7 +46,7 @@ public class MainItemTrigger_Alaf : MonoBehaviour {
 		}
 		else
 			MenuF.SetActive(true);
-		Sheep__Value = 0;
+		DeliveredItems = 0;
 		Checking = false;
 			
 		Loading.SetActive(false);

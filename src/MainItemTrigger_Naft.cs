@@ -4,20 +4,20 @@ using System.Collections;
 public class MainItemTrigger_Naft : MonoBehaviour {
 	public GameObject MenuS,MenuF,Loading;
     public Manager man;
-	int Sheep__Value;
+	int DeliveredItems;
 	bool Checking;
 	public AudioSource As;
 	public BarGiri barG;
 	/// <summary>
 	/// Active only while the fuel job is taken. Each Item scores its ItemScore once, and Player
-	/// contact runs Chesk after 7 seconds, one at a time.
+	/// contact runs Check after 7 seconds, one at a time.
 	/// </summary>
 	void  OnTriggerEnter ( Collider col  )  {
 		if(man.Invent.Is_Taken_Bar_Naft) {
 		if( col.tag == "Item"  &&  !col.GetComponent<Item>().haved )  {
 			man.AddScore(col.GetComponent<Item>().ItemScore);
 
-			Sheep__Value++;
+			DeliveredItems++;
 			man.Invent.Naft = false;
 			col.GetComponent<Item>().haved = true;
 			col.GetComponent<Item>().DoAgain();
@@ -26,7 +26,7 @@ public class MainItemTrigger_Naft : MonoBehaviour {
 			Checking = true;
 			if(!As.isPlaying)
 			As.Play();
-			StartCoroutine(Chesk());
+			StartCoroutine(Check());
 			Loading.SetActive(true);
 		}
 	}
@@ -35,10 +35,10 @@ public class MainItemTrigger_Naft : MonoBehaviour {
 	/// Two or more Items win the 2100 bonus; fewer show MenuF. Clearing Have_Activity and
 	/// barG.Taken after the second wait lets a new job start.
 	/// </summary>
-	IEnumerator Chesk (  )  {
+	IEnumerator Check (  )  {
 		yield return new WaitForSeconds(7);
 		Debug.Log("NaftTrigger Is : Taked");
-		if(Sheep__Value>1) {
+		if(DeliveredItems>1) {
 			MenuS.SetActive(true);
 			man.AddScore(2100);
 			man.AllScore.text = man.totalScore.ToString();
@@ -46,7 +46,7 @@ public class MainItemTrigger_Naft : MonoBehaviour {
 		}
 		else
 			MenuF.SetActive(true);
-		Sheep__Value = 0;
+		DeliveredItems = 0;
 		Checking = false;
 			
 		Loading.SetActive(false);

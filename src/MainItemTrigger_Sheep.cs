@@ -4,7 +4,7 @@ using System.Collections;
 public class MainItemTrigger_Sheep : MonoBehaviour {
 	public GameObject MenuS,MenuF,Loading;
     public Manager man;
-	int Sheep__Value;
+	int DeliveredItems;
 	bool Checking;
 	public AudioSource As;
 	public BarGiri barG;
@@ -17,7 +17,7 @@ public class MainItemTrigger_Sheep : MonoBehaviour {
 		if( col.tag == "Item"  &&  !col.GetComponent<Item>().haved )  {
 			man.AddScore(col.GetComponent<Item>().ItemScore);
 
-			Sheep__Value++;
+			DeliveredItems++;
 			man.Invent.Sheep = false;
 			col.GetComponent<Item>().haved = true;
 			col.GetComponent<Item>().DoAgain();
@@ -39,7 +39,7 @@ public class MainItemTrigger_Sheep : MonoBehaviour {
 	IEnumerator Check (  )  {
 		yield return new WaitForSeconds(7);
 		Debug.Log("SheepTrigger Is : Taked");
-		if(Sheep__Value>1) {
+		if(DeliveredItems>1) {
 			MenuS.SetActive(true);
 			man.AddScore(1400);
 			man.AllScore.text = man.totalScore.ToString();
@@ -47,7 +47,7 @@ public class MainItemTrigger_Sheep : MonoBehaviour {
 		}
 		else
 			MenuF.SetActive(true);
-		Sheep__Value = 0;
+		DeliveredItems = 0;
 		Checking = false;
 		Loading.SetActive(false);
 		man.Invent.Is_Taken_Bar_Sheep = false;

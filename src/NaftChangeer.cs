@@ -30,14 +30,14 @@ public class NaftChangeer : MonoBehaviour {
 		if(col.tag == "Player")  {
 			if(!As.isPlaying)
 			As.Play();
-			StartCoroutine(Chesk());
+			StartCoroutine(Check());
 		}
 	}
 	}
 	/// <summary>
 	/// More than one Item means success. Neither menu is closed here.
 	/// </summary>
-	IEnumerator Chesk (  )  {
+	IEnumerator Check (  )  {
 		yield return new WaitForSeconds(3);
 		if(Naft__Value>1)
 		MenuS.SetActive(true);
