@@ -19,12 +19,12 @@ public class Manager : MonoBehaviour {
 	public Inventory Invent;
 	//Have       Form Trigger
 	public bool Have_Activity;
-	int Random__Activity;
+	int NextActivity;
 	public AudioSource FinishSound;
 	
 	public Animator anim;
 	public GameObject Farmer,Nafti,Gasaab;
-	int CurrentActiviTy;
+	int CurrentActivity;
 	
 	/// <summary>
 	/// "Fuel" levels 0..6 pick the seconds between fuel ticks. Any other value leaves timeVal as
@@ -51,30 +51,30 @@ public class Manager : MonoBehaviour {
 		AllScore.text = totalScore.ToString();
 		StartCoroutine(ScoreSave());
 		// Every 14 to 30 seconds, if no job is running, offers the next job in a fixed cycle:
-		// sheep, fuel, hay. Random__Activity is a rotating index, not a random pick.
+		// sheep, fuel, hay.
 		while(true){
 			yield return new WaitForSeconds(Random.Range(14f,30f));
 			if(!Have_Activity) {
 				Invent.Naft = false;
 				Invent.Alaf = false;
 				Invent.Sheep = false;
-				Debug.Log("Random__Activity  :   "+ Random__Activity.ToString());
+				Debug.Log("NextActivity  :   "+ NextActivity.ToString());
 				
-				if(Random__Activity == 0) {
+				if(NextActivity == 0) {
 				Invent.Sheep = true;
 				Farmer.SetActive(false);
 				Nafti.SetActive(false);
 				Gasaab.SetActive(true);
 			
 				}
-				if(Random__Activity == 1) {
+				if(NextActivity == 1) {
 				Invent.Naft = true;
 				Farmer.SetActive(false);
 				Nafti.SetActive(true);
 				Gasaab.SetActive(false);
 				
 				}
-				if(Random__Activity == 2) {
+				if(NextActivity == 2) {
 				Invent.Alaf = true;
 				Farmer.SetActive(true);
 				Nafti.SetActive(false);
@@ -85,10 +85,10 @@ public class Manager : MonoBehaviour {
 				anim.CrossFade("Activity",0.003f);
 			
 				Have_Activity = true;
-				if(Random__Activity < 2)
-					Random__Activity++;
+				if(NextActivity < 2)
+					NextActivity++;
 				else
-					Random__Activity = 0;
+					NextActivity = 0;
 			}
 		}
 	}
