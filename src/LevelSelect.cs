@@ -15,10 +15,10 @@ public class LevelSelect : MonoBehaviour {
 	public Upgradeee upgrade;
 	public GameObject SnowLevelS;
 	public GameObject Arrow;
-	int MainVal;
+	int Price;
 	public Toggle night,offroad;
 	
-	IEnumerator First_Arroe () {
+	IEnumerator First_Arrow () {
 		yield return new WaitForSeconds(7);
 		Arrow.SetActive(false);
 		PlayerPrefs.SetInt("First___Arrow", 3);
@@ -47,7 +47,7 @@ public class LevelSelect : MonoBehaviour {
 		}
 
 		if(PlayerPrefs.GetInt("First___Arrow")!=3)
-		{StartCoroutine(First_Arroe());}
+		{StartCoroutine(First_Arrow());}
 		else
 		Arrow.SetActive(false);
 	}
@@ -58,22 +58,22 @@ public class LevelSelect : MonoBehaviour {
 			SnowLevelS.SetActive(true);
 	}
 	/// <summary>
-	/// MainVal is the price for the next SelectLevel purchase. It stays 0 until this is called, so
+	/// Price is what the next SelectLevel purchase costs. It stays 0 until this is called, so
 	/// a purchase made before any call costs nothing.
 	/// </summary>
 	public void SetCarVal (int val) {
-		MainVal = val;
+		Price = val;
 	}
 	/// <summary>
-	/// A locked level is bought if AllScore covers MainVal (5000 against a price of 3000 leaves
+	/// A locked level is bought if AllScore covers Price (5000 against a price of 3000 leaves
 	/// 2000); otherwise the shop opens. An unlocked level stores its id and the toggle choices,
 	/// then hands over to the upgrade screen.
 	/// </summary>
 	public void SelectLevel (int id) {
 		if(SecPlayerPrefs.SecurePlayerPrefs.GetInt("Level"+id.ToString())!=3) {
-			 if(SecPlayerPrefs.SecurePlayerPrefs.GetInt("AllScore") >= MainVal)
+			 if(SecPlayerPrefs.SecurePlayerPrefs.GetInt("AllScore") >= Price)
 			 {
-				 SecPlayerPrefs.SecurePlayerPrefs.SetInt("AllScore", SecPlayerPrefs.SecurePlayerPrefs.GetInt("AllScore")-MainVal);
+				 SecPlayerPrefs.SecurePlayerPrefs.SetInt("AllScore", SecPlayerPrefs.SecurePlayerPrefs.GetInt("AllScore")-Price);
 			     SecPlayerPrefs.SecurePlayerPrefs.SetInt("Level"+id.ToString(),3);
 				 Locks[id].SetActive(false);
 				 AllScore.text = SecPlayerPrefs.SecurePlayerPrefs.GetInt("AllScore").ToString();

@@ -8,7 +8,7 @@ public class LevelSelectRace : MonoBehaviour {
 	public GameObject Shop;
 	public GameObject UpgradeSelect;
 	public Upgradeee upgrade;
-	int MainVal;
+	int Price;
 	public Toggle night;
 	
 	// Use this for initialization
@@ -27,7 +27,7 @@ public class LevelSelectRace : MonoBehaviour {
 	}
 	
 	public void SetCarVal (int val) {
-		MainVal = val;
+		Price = val;
 	}
 	/// <summary>
 	/// Only a level whose "Level"+id is 3 responds. A locked one does nothing.
