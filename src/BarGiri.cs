@@ -6,14 +6,14 @@ public class BarGiri : MonoBehaviour {
 	public GameObject Loading;
 	public Manager man;
 	public BarType type;
-	ItemInitialize rcc;
+	ItemInitialize cargo;
 	// Use this for initialization
 	IEnumerator Start () 
 	{
-		// rcc stays unset for these three seconds. GetBar reads it seven seconds after a trigger,
+		// cargo stays unset for these three seconds. GetBar reads it seven seconds after a trigger,
 		// so it is assigned by then.
 		yield return new WaitForSeconds(3);
-		rcc = GameObject.FindGameObjectWithTag("Player").GetComponent<ItemInitialize>();
+		cargo = GameObject.FindGameObjectWithTag("Player").GetComponent<ItemInitialize>();
 		
 	}
 	public int ID_Naft;
@@ -45,10 +45,10 @@ public class BarGiri : MonoBehaviour {
 		{
 
 			Debug.Log ("BarGiri Is : Taked-Alaf");
-			GameObject alaff = (GameObject)Instantiate (rcc.Itemmm[ID_Alaf], rcc.Itemmm[ID_Alaf].transform.position, rcc.Itemmm[ID_Alaf].transform.rotation);
+			GameObject alaf = (GameObject)Instantiate (cargo.Itemmm[ID_Alaf], cargo.Itemmm[ID_Alaf].transform.position, cargo.Itemmm[ID_Alaf].transform.rotation);
 			// The copy is activated explicitly because it clones the template's active state.
-			alaff.SetActive (true);
-			alaff.transform.parent = null;
+			alaf.SetActive (true);
+			alaf.transform.parent = null;
 			man.Invent.Is_Taken_Bar_Alaf = true;
 			Taken = true;
 			man.Invent.Can_Taken_Bar_Alaf = false;
@@ -57,9 +57,9 @@ public class BarGiri : MonoBehaviour {
 		if(type == BarType.Naft && man.Invent.Can_Taken_Bar_Naft == true)
 		{
 			Debug.Log ("BarGiri Is : Taked-Naft");
-			GameObject NNN = (GameObject)Instantiate (rcc.Itemmm[ID_Naft], rcc.Itemmm[ID_Naft].transform.position, rcc.Itemmm[ID_Naft].transform.rotation);
-			NNN.SetActive (true);
-			NNN.transform.parent = null;
+			GameObject naft = (GameObject)Instantiate (cargo.Itemmm[ID_Naft], cargo.Itemmm[ID_Naft].transform.position, cargo.Itemmm[ID_Naft].transform.rotation);
+			naft.SetActive (true);
+			naft.transform.parent = null;
 			man.Invent.Is_Taken_Bar_Naft = true;
 			Taken = true;
 			man.Invent.Can_Taken_Bar_Naft = false;
@@ -71,7 +71,7 @@ public class BarGiri : MonoBehaviour {
 			Debug.Log ("BarGiri Is : Taked-Sheep");
 			if(man.Invent.Can_Taken_Bar_Sheep == true)
 			{
-				GameObject sheep = (GameObject)Instantiate (rcc.Itemmm[ID_Sheep], rcc.Itemmm[ID_Sheep].transform.position, rcc.Itemmm[ID_Sheep].transform.rotation);
+				GameObject sheep = (GameObject)Instantiate (cargo.Itemmm[ID_Sheep], cargo.Itemmm[ID_Sheep].transform.position, cargo.Itemmm[ID_Sheep].transform.rotation);
 				sheep.SetActive (true);
 				sheep.transform.parent = null;
 				man.Invent.Is_Taken_Bar_Sheep = true;
