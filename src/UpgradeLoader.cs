@@ -18,11 +18,11 @@ public class UpgradeLoader : MonoBehaviour {
 		Manager  man = GameObject.FindGameObjectWithTag("Manager").GetComponent<Manager>();
 
 		// Keys are built from the car id, for example "Engine2" for CarID 2.
-		int val1 = SecPlayerPrefs.SecurePlayerPrefs.GetInt ("Engine" + SecPlayerPrefs.SecurePlayerPrefs.GetInt ("CarID")); 
+		int engineLevel = SecPlayerPrefs.SecurePlayerPrefs.GetInt ("Engine" + SecPlayerPrefs.SecurePlayerPrefs.GetInt ("CarID")); 
 
-		int val2 = SecPlayerPrefs.SecurePlayerPrefs.GetInt ("Speed" + SecPlayerPrefs.SecurePlayerPrefs.GetInt ("CarID")); 
+		int speedLevel = SecPlayerPrefs.SecurePlayerPrefs.GetInt ("Speed" + SecPlayerPrefs.SecurePlayerPrefs.GetInt ("CarID")); 
 
-		int val3 = SecPlayerPrefs.SecurePlayerPrefs.GetInt ("Fual" + SecPlayerPrefs.SecurePlayerPrefs.GetInt ("CarID")); 
+		int fuelLevel = SecPlayerPrefs.SecurePlayerPrefs.GetInt ("Fual" + SecPlayerPrefs.SecurePlayerPrefs.GetInt ("CarID")); 
 
 
 
@@ -48,7 +48,7 @@ public class UpgradeLoader : MonoBehaviour {
 
 		// Only levels 1 to 7 are handled. Any other level keeps the torque already set on vc.
 		// Level 4 gives 3400.
-		switch(val1)
+		switch(engineLevel)
 		{
 			
 		case 1:
@@ -96,7 +96,7 @@ public class UpgradeLoader : MonoBehaviour {
 		}
 		
 		// Each step adds 10, except level 7, which adds 20 (170 to 190).
-		switch(val2)
+		switch(speedLevel)
 		{
 
 		case 1:
@@ -146,7 +146,7 @@ public class UpgradeLoader : MonoBehaviour {
 
 		// timeVal rises with level, from 0.17 at level 1 to 0.37 at level 7. Other levels keep
 		// Manager's value.
-		switch(val3)
+		switch(fuelLevel)
 		{
 		
 		case 1:
