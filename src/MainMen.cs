@@ -23,9 +23,7 @@ public class MainMen : MonoBehaviour {
 	/// </summary>
 	public void DirectExit() {
 	Application.Quit();
-ProcessThreadCollection currentthread = Process.GetCurrentProcess().Threads;
-
-foreach (ProcessThread thd in currentthread)
+foreach (ProcessThread thd in Process.GetCurrentProcess().Threads)
 {
     thd.Dispose();
 }
@@ -139,10 +137,10 @@ Process.GetCurrentProcess().Kill();
 	/// Translate moves relative to the current position, so repeated calls add up.
 	/// </summary>
 	public void SetTransform(GameObject tem) {
-		tem.GetComponent<RectTransform>().Translate( new Vector3(rect.x,rect.y,rect.z));
+		tem.GetComponent<RectTransform>().Translate(rect);
 	}
 	public void SetTransformMain(GameObject tem) {
-		tem.GetComponent<RectTransform>().Translate( new Vector3(MainRect.x,MainRect.y,MainRect.z));
+		tem.GetComponent<RectTransform>().Translate(MainRect);
 	}
 	
 }
