@@ -23,7 +23,7 @@ public class BarGiri : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col)
 	{
-		// Taken is set on entry. GetBar clears it when no cargo is placed, the delivery after the job.
+		// Taken is set on entry. GetBar clears it when no cargo is placed; else the delivery clears it after the job.
 		if (col.tag == "Player" && Taken == false) 
 		{
 			StartCoroutine (GetBar());
